@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Noads : MonoBehaviour
+{
+    public void Comprar()
+    {
+        PlayerPrefs.SetInt("noads", 1);
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class RoadTexture : MonoBehaviour
+{
+    public Texture[] texturas;
+    void Awake()
+    {
+     GetComponent<Renderer>().material.SetTexture("_MainTex", texturas[PlayerPrefs.GetInt("road")]);
+    }
+}
