@@ -1,0 +1,21 @@
+// Stand-in for the audio-visualizer asset's two components (global MusicAnalyzerFree and
+// GetColorFree): the analyzer plays its Song through its object's AudioSource; the colour
+// component holds the colour that the game eases.
+using UnityEngine;
+
+public class MusicAnalyzerFree : MonoBehaviour
+{
+    public AudioClip Song;
+
+    void Start()
+    {
+        var source = GetComponent<AudioSource>();
+        source.clip = Song;
+        source.Play();
+    }
+}
+
+public class GetColorFree : MonoBehaviour
+{
+    public Color basicsColor = Color.white;
+}
