@@ -50,7 +50,7 @@ namespace UnityEngine.Purchasing
     public class Product
     {
         public ProductDefinition definition;
-        public ProductMetadata metadata = new ProductMetadata();
+        public ProductMetadata metadata;
         public bool availableToPurchase = true;
     }
 
@@ -84,10 +84,12 @@ namespace UnityEngine.Purchasing
     public static class UnityPurchasing
     {
         static Store store;
+        /// <summary>The store's price of each product, as the host sets it; no price is known here otherwise.</summary>
+        public static readonly Dictionary<string, string> prices = new Dictionary<string, string>();
 
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
-            store = new Store { listener = listener, products = new ProductCollection { all = builder.ids.ConvertAll(id => new Product { definition = new ProductDefinition { id = id, storeSpecificId = id } }).ToArray() } };
+            store = new Store { listener = listener, products = new ProductCollection { all = builder.ids.ConvertAll(id => new Product { definition = new ProductDefinition { id = id, storeSpecificId = id }, metadata = new ProductMetadata { localizedPriceString = prices.TryGetValue(id, out var price) ? price : "" } }).ToArray() } };
             listener.OnInitialized(store, store);
         }
 

@@ -33,11 +33,19 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
+            var found = FindObjectsOfType<T>();
+            return found.Length > 0 ? found[0] : null;
+        }
+
+        /// <summary>Every component of type T on an active object of the scene.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            var found = new List<T>();
             foreach (var go in Host.objects)
                 if (go.activeInHierarchy)
                     foreach (var c in go.components)
-                        if (c is T t) return t;
-            return null;
+                        if (c is T t) found.Add(t);
+            return found.ToArray();
         }
 
         public override string ToString() => name;

@@ -122,6 +122,8 @@ namespace UnityEngine
             pendingScene = click = null;
             Input.mouseUp = false;
             Input.key = null;
+            Application.systemLanguage = SystemLanguage.English;
+            Application.platform = RuntimePlatform.Android;
             Application.lastURL = null;
             Application.quit = false;
             RenderSettings.skybox = null;

@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using PathCreation.Examples;
+using UnityEngine;
+using Xunit;
+
+class Tolerance : IEqualityComparer<Vector2>
+{
+    public bool Equals(Vector2 a, Vector2 b) => Vector2.Distance(a, b) < 0.02f;
+    public int GetHashCode(Vector2 v) => 0;
+}
+
+public class TrackTests
+{
+    [Fact]
+    public void Infinite_lays_a_random_closed_loop_of_track_points_a_spacing_apart()
+    {
+        Game.Open();
+        Game.Load("Infinite");
+        var map = GameObject.Find("MapManager");
+        var points = map.GetComponent<randomCreator>().points;
+        Assert.True(map.GetComponent<PathCreator>().path.IsClosed);
+        Assert.InRange(points.Count, 500, 1000);
+        float along = 0;
+        for (int i = 1; i < points.Count - 1; i++)
+        {
+            Assert.Equal(map.transform, points[i].parent);
+            along += Vector3.Distance(points[i - 1].position, points[i].position);
+            Assert.InRange(Vector3.Distance(points[i - 1].position, points[i].position), 0.8f, 1.001f);
+        }
+        Assert.InRange(along / (points.Count - 2), 0.99f, 1.001f);
+        Assert.Equal(points.Count * 2, map.GetComponent<MeshFilter>().mesh.vertices.Length);
+        var before = points[300].position;
+
+        Host.Reset();
+        UnityEngine.Random.InitState(2);
+        Game.Load("Infinite");
+        Assert.NotEqual(before, Game.Get<randomCreator>("MapManager").points[300].position);
+    }
+
+    [Fact]
+    public void The_tutorial_adds_no_segments_and_closes_its_own_path()
+    {
+        Game.Open();
+        Game.Load("tutorial");
+        var path = Game.Get<PathCreator>("MapManager").path;
+        Assert.True(path.IsClosed);
+        Assert.Equal(7, path.NumSegments);
+        Assert.Equal(path.CalculateEvenlySpacedPoints(1).Length, Game.Get<randomCreator>("MapManager").points.Count);
+    }
+
+    [Fact]
+    public void A_path_closes_with_a_segment_back_to_its_first_anchor_and_opens_without_it()
+    {
+        var path = new Path(Vector2.zero);
+        path.AddSegment(new Vector2(4, 6));
+        path.IsClosed = true;
+        Assert.Equal(3, path.NumSegments);
+        Assert.Equal(new Vector2(-1, 0), path.GetPointsInSegment(2)[3]);
+        path.IsClosed = false;
+        Assert.Equal(2, path.NumSegments);
+        Assert.Equal(new Vector2(4, 6), path.CalculateEvenlySpacedPoints(0.01f)[^1], new Tolerance());
+    }
+
+    [Fact]
+    public void PathPlacer_puts_a_sphere_half_the_spacing_wide_at_each_evenly_spaced_point()
+    {
+        Game.Open();
+        var go = new GameObject("Path");
+        var creator = go.AddComponent<PathCreator>();
+        creator.path.AddSegment(new Vector2(5, 3));
+        go.AddComponent<PathPlacer>().spacing = 0.5f;
+        Host.Frame();
+        var expected = creator.path.CalculateEvenlySpacedPoints(0.5f, 1);
+        var spheres = Object.FindObjectsOfType<MeshFilter>();
+        Assert.Equal(expected.Length, spheres.Length);
+        Assert.Equal((Vector3)expected[3], spheres[3].transform.position);
+        Assert.Equal(0.25f, spheres[3].transform.localScale.x, 4);
+    }
+}
