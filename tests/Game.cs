@@ -20,7 +20,6 @@ static class Game
         typeof(IAPManager).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
-    /// <summary>Loads the scene and runs its first frame.</summary>
     public static void Load(string scene)
     {
         Host.Load(scene);
@@ -31,7 +30,6 @@ static class Game
 
     public static int Pref(string key) => PlayerPrefs.GetInt(key);
 
-    /// <summary>What a button's click does, then a frame.</summary>
     public static void Press(string name, string method, object arg = null)
     {
         GameObject.Find(name).SendMessage(method, arg);

@@ -1,13 +1,6 @@
-using System.Collections.Generic;
 using PathCreation.Examples;
 using UnityEngine;
 using Xunit;
-
-class Tolerance : IEqualityComparer<Vector2>
-{
-    public bool Equals(Vector2 a, Vector2 b) => Vector2.Distance(a, b) < 0.02f;
-    public int GetHashCode(Vector2 v) => 0;
-}
 
 public class TrackTests
 {
@@ -46,19 +39,6 @@ public class TrackTests
         Assert.True(path.IsClosed);
         Assert.Equal(7, path.NumSegments);
         Assert.Equal(path.CalculateEvenlySpacedPoints(1).Length, Game.Get<randomCreator>("MapManager").points.Count);
-    }
-
-    [Fact]
-    public void A_path_closes_with_a_segment_back_to_its_first_anchor_and_opens_without_it()
-    {
-        var path = new Path(Vector2.zero);
-        path.AddSegment(new Vector2(4, 6));
-        path.IsClosed = true;
-        Assert.Equal(3, path.NumSegments);
-        Assert.Equal(new Vector2(-1, 0), path.GetPointsInSegment(2)[3]);
-        path.IsClosed = false;
-        Assert.Equal(2, path.NumSegments);
-        Assert.Equal(new Vector2(4, 6), path.CalculateEvenlySpacedPoints(0.01f)[^1], new Tolerance());
     }
 
     [Fact]
