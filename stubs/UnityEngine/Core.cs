@@ -103,7 +103,7 @@ namespace UnityEngine
         {
             if (active == value) return;
             active = value;
-            if (!value) Host.StopCoroutines(this);
+            if (!value) Host.StopCoroutines();
             else if (inScene && !Host.building && activeInHierarchy) Host.Wake(this);
         }
 

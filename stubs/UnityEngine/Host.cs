@@ -237,10 +237,11 @@ namespace UnityEngine
             c.resumeAt = Time.time + (c.routine.Current is WaitForSeconds w ? w.seconds : 0f);
         }
 
-        internal static void StopCoroutines(GameObject go)
+        /// <summary>Deactivating an object stops the coroutines of every behaviour that it leaves inactive.</summary>
+        internal static void StopCoroutines()
         {
             foreach (var c in coroutines)
-                if (!c.owner.gameObject.activeInHierarchy || c.owner.gameObject == go) c.done = true;
+                if (!c.owner.gameObject.activeInHierarchy) c.done = true;
         }
 
         static void DestroyNow(Object obj)
