@@ -193,7 +193,8 @@ public class RunTests
         Assert.Equal("1", Game.Get<Text>("Gems").text);
         Assert.True(Game.Get<ParticleSystem>("GemaParticle").isPlaying);
         Host.Run(1);
-        Assert.NotEqual(spot, gem.transform.parent);
+        var points = Game.Obstacles.rc.points;
+        Assert.True(points.IndexOf(gem.transform.parent) > points.IndexOf(spot));
     }
 
     [Fact]
