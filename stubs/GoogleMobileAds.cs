@@ -19,11 +19,7 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class Reward : EventArgs
-    {
-        public string Type = "reward";
-        public double Amount = 1;
-    }
+    public class Reward : EventArgs { }
 
     public class RewardBasedVideoAd
     {

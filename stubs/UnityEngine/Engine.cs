@@ -223,9 +223,9 @@ namespace UnityEngine
 
     public class HideInInspector : Attribute { }
 
-    public enum KeyCode { None, Escape, F, G }
+    public enum KeyCode { Escape }
     public enum SystemLanguage { English, Spanish, French, German, Portuguese, Italian }
-    public enum RuntimePlatform { Android, IPhonePlayer, OSXPlayer, LinuxPlayer }
+    public enum RuntimePlatform { Android, IPhonePlayer, OSXPlayer }
     public enum PrimitiveType { Sphere }
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 }
