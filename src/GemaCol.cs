@@ -16,11 +16,10 @@ public class GemaCol : MonoBehaviour
     {
         if(other.gameObject.tag == "Player")
         {
-            // Both totals grow by the current multiplier before bonuss() raises it, so this pickup
-            // scores at the previous combo value.
+            // The combo is raised first, so both totals grow by the multiplier shown, as the coins do.
+            gema.GC.bonuss();
             PlayerPrefs.SetInt("TotalPoints", PlayerPrefs.GetInt("TotalPoints") + gema.GC.bonus);
             PlayerPrefs.SetInt("Points", PlayerPrefs.GetInt("Points") + gema.GC.bonus);
-            gema.GC.bonuss();
             GameObject.Find("PJ").SendMessage("AddCoin", SendMessageOptions.DontRequireReceiver);
             // One shared particle system is moved to each collected gem and replayed there.
             PS.transform.position = this.gameObject.transform.position;

@@ -43,8 +43,9 @@ public class GemaCreator : MonoBehaviour
             bonusF = 0;
             texto.SetActive(false);
         }
-        // Once Last nears the end of the point list, placement wraps back to the track start.
-        if (Last > rc.points.Count - 25)
+        // Once Last nears the end of the point list, placement wraps back to the track start, so
+        // a step of up to 49 points and the point after it stay on the track.
+        if (Last > rc.points.Count - 51)
         {
             Last = 0;
         }
