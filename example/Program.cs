@@ -40,8 +40,7 @@ static class Program
                 case "press":
                     var target = GameObject.Find(words[1]);
                     if (!target) Console.WriteLine("No active object named " + words[1]);
-                    else if (words.Length < 4) target.SendMessage(words[2]);
-                    else target.SendMessage(words[2], Argument(words[3]));
+                    else Host.next += () => target.SendMessage(words[2], words.Length < 4 ? null : Argument(words[3]));
                     Frame();
                     break;
                 case "wait":
@@ -56,6 +55,7 @@ static class Program
                     break;
             }
         }
+        PlayerPrefs.Save();
     }
 
     static object Argument(string word)

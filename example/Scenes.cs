@@ -207,7 +207,8 @@ public static class Scenes
         var main = map.AddComponent<MainColor>();
         main.GC = colour;
         main.Colors = new[] { new Color(0, 0.8f, 1), new Color(1, 0, 0.6f), new Color(1, 0.8f, 0) };
-        map.AddComponent<Renderer>().material.color = new Color(0, 0.8f, 1);
+        colour.basicsColor = main.Colors[0];
+        map.AddComponent<Renderer>();
         map.AddComponent<MeshFilter>();
         map.AddComponent<RoadTexture>().texturas = new[] { new Texture { name = "road" }, new Texture { name = "road neon" } };
 

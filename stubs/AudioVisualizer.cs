@@ -1,6 +1,6 @@
 // Stand-in for the audio-visualizer asset's two components (global MusicAnalyzerFree and
 // GetColorFree): the analyzer plays its Song through its object's AudioSource; the colour
-// component holds the colour that the game eases.
+// component puts the colour that the game eases into its object's material each frame.
 using UnityEngine;
 
 public class MusicAnalyzerFree : MonoBehaviour
@@ -18,4 +18,9 @@ public class MusicAnalyzerFree : MonoBehaviour
 public class GetColorFree : MonoBehaviour
 {
     public Color basicsColor = Color.white;
+
+    void Update()
+    {
+        GetComponent<Renderer>().material.color = basicsColor;
+    }
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds, GoogleMobileAds.Api): no ad network
 // here. An ad loads at once and is shown when asked (logged); a rewarded video that is shown raises
-// OnAdRewarded, then OnAdClosed.
+// OnAdRewarded, then OnAdClosed, in the next frame, once it has played.
 using System;
 using UnityEngine;
 
@@ -37,8 +37,11 @@ namespace GoogleMobileAds.Api
             if (!loaded) return;
             loaded = false;
             Debug.Log("Rewarded video shown");
-            OnAdRewarded?.Invoke(this, new Reward());
-            OnAdClosed?.Invoke(this, EventArgs.Empty);
+            Host.next += () =>
+            {
+                OnAdRewarded?.Invoke(this, new Reward());
+                OnAdClosed?.Invoke(this, EventArgs.Empty);
+            };
         }
     }
 

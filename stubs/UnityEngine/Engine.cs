@@ -1,8 +1,9 @@
 // Stand-in for the rest of the Unity engine that the game's scripts call (UnityEngine,
 // UnityEngine.SceneManagement, UnityEngine.SocialPlatforms): time, input, screen, application,
-// PlayerPrefs in memory, logging, scenes, resources, assets and the engine's components.
+// PlayerPrefs kept in a file, logging, scenes, resources, assets and the engine's components.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace UnityEngine
@@ -29,7 +30,8 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static SystemLanguage systemLanguage = SystemLanguage.English;
+        /// <summary>The machine's language, as a phone gives it; one that SystemLanguage doesn't name is Unknown.</summary>
+        public static SystemLanguage systemLanguage = Enum.TryParse(new CultureInfo(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName).EnglishName, out SystemLanguage language) ? language : SystemLanguage.Unknown;
         public static RuntimePlatform platform = RuntimePlatform.Android;
         public static string persistentDataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "unity-persistent");
         /// <summary>What OpenURL opened last, and whether Quit was called.</summary>
@@ -49,14 +51,31 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>Read from playerprefs.txt in persistentDataPath when the game starts, written by Save as key=value lines.</summary>
     public static class PlayerPrefs
     {
-        static readonly SortedDictionary<string, int> ints = new SortedDictionary<string, int>();
+        static readonly string file = System.IO.Path.Combine(Application.persistentDataPath, "playerprefs.txt");
+        static readonly SortedDictionary<string, int> ints = Read();
         /// <summary>Every key that the game keeps, for the host to show.</summary>
         public static IEnumerable<KeyValuePair<string, int>> all => ints;
         public static int GetInt(string key, int defaultValue = 0) => ints.TryGetValue(key, out var v) ? v : defaultValue;
         public static void SetInt(string key, int value) => ints[key] = value;
         public static void DeleteAll() => ints.Clear();
+
+        public static void Save()
+        {
+            Directory.CreateDirectory(Application.persistentDataPath);
+            File.WriteAllLines(file, System.Linq.Enumerable.Select(ints, p => p.Key + "=" + p.Value));
+        }
+
+        static SortedDictionary<string, int> Read()
+        {
+            var read = new SortedDictionary<string, int>();
+            if (File.Exists(file))
+                foreach (var pair in File.ReadAllLines(file))
+                    read[pair.Split('=')[0]] = int.Parse(pair.Split('=')[1]);
+            return read;
+        }
     }
 
     public static class Debug
@@ -224,7 +243,7 @@ namespace UnityEngine
     public class HideInInspector : Attribute { }
 
     public enum KeyCode { Escape }
-    public enum SystemLanguage { English, Spanish, French, German, Portuguese, Italian }
+    public enum SystemLanguage { English, Spanish, French, German, Portuguese, Italian, Unknown }
     public enum RuntimePlatform { Android, IPhonePlayer, OSXPlayer }
     public enum PrimitiveType { Sphere }
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }

@@ -23,6 +23,8 @@ namespace UnityEngine
         internal static int frame;
         internal static string sceneName = "", pendingScene, click;
         internal static AsyncOperation pendingOp;
+        /// <summary>What the next frame does once its Start calls are made: a click's handler, an ad's callback.</summary>
+        public static Action next;
         static float fixedTime;
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
@@ -66,6 +68,9 @@ namespace UnityEngine
                 b.started = true;
                 if (Call(b, "Start") is IEnumerator routine) b.StartCoroutine(routine);
             }
+            var due = next;
+            next = null;
+            due?.Invoke();
             for (fixedTime += dt; fixedTime >= fixedStep - 1e-5f; fixedTime -= fixedStep)
             {
                 Time.deltaTime = fixedStep;
@@ -120,6 +125,7 @@ namespace UnityEngine
             frame = 0;
             sceneName = "";
             pendingScene = click = null;
+            next = null;
             Input.mouseUp = false;
             Input.key = null;
             Application.systemLanguage = SystemLanguage.English;
@@ -176,22 +182,31 @@ namespace UnityEngine
             return methods[(type, name, args)] = found;
         }
 
+        /// <summary>Calls the method with the argument if it takes one; a missing or wrong argument logs an error and calls nothing.</summary>
         static object Call(MonoBehaviour b, string name, object arg = null, bool hasArg = false)
         {
-            var m = Method(b.GetType(), name, hasArg ? 1 : 0) ?? (hasArg ? Method(b.GetType(), name, 0) : null);
+            var m = Method(b.GetType(), name, hasArg ? 1 : 0) ?? Method(b.GetType(), name, hasArg ? 0 : 1);
             if (m == null) return null;
             object[] args = null;
-            if (m.GetParameters().Length == 1)
+            try
             {
-                var type = m.GetParameters()[0].ParameterType;
-                args = new[] { arg == null || type.IsInstanceOfType(arg) ? arg : Convert.ChangeType(arg, type) };
+                if (m.GetParameters().Length == 1)
+                {
+                    if (!hasArg) throw new ArgumentException("Calling function " + name + " with no parameters but the function requires 1.");
+                    var type = m.GetParameters()[0].ParameterType;
+                    args = new[] { type.IsInstanceOfType(arg) ? arg : Convert.ChangeType(arg, type, System.Globalization.CultureInfo.InvariantCulture) };
+                }
+                return m.Invoke(b, args);
             }
-            try { return m.Invoke(b, args); }
             catch (TargetInvocationException e)
             {
                 Debug.LogError(e.InnerException);
-                return null;
             }
+            catch (Exception e)
+            {
+                Debug.LogError("Failed to call function " + name + " of class " + b.GetType().Name + ". " + e.Message);
+            }
+            return null;
         }
 
         internal static void Send(GameObject go, string name, object value, SendMessageOptions options)
@@ -202,7 +217,7 @@ namespace UnityEngine
                 if (c is MonoBehaviour b && (Method(b.GetType(), name, 1) ?? Method(b.GetType(), name, 0)) != null)
                 {
                     received = true;
-                    if (Call(b, name, value, true) is IEnumerator routine) b.StartCoroutine(routine);
+                    if (Call(b, name, value, value != null) is IEnumerator routine) b.StartCoroutine(routine);
                 }
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + name + " has no receiver!");
