@@ -132,40 +132,46 @@ public static class Scenes
             typeof(Stats).GetField(flag).SetValue(stats, true);
         }
 
+        // The shop's tabs: balls, money, songs and roads. An item's name is the key that says it is
+        // owned; its key is the PlayerPrefs key that holds the chosen id.
         var shop = anim[6].transform;
-        var balls = Go("BallsTab", shop, active: false);
-        var money = Go("MoneyTab", shop, active: false);
+        string[] tabNames = { "Balls", "Money", "Songs", "Roads" };
         var tabs = Go("Tabs", shop).AddComponent<SelectShop>();
-        tabs.objs = new[] { balls, money };
-        tabs.buttons = new[] { (RectTransform)Go("BallsButton", shop, x: 300).transform, (RectTransform)Go("MoneyButton", shop, x: 780).transform };
-        Go("Scroll", balls.transform).AddComponent<ScrollRect>().gameObject.AddComponent<StartPosScroll>();
-        var center = (RectTransform)Go("Center", balls.transform, x: 540).transform;
-        var free = Go("botonpelota", balls.transform, active: false);
+        tabs.objs = Array.ConvertAll(tabNames, n => Go(n + "Tab", shop, active: false));
+        tabs.buttons = Array.ConvertAll(tabNames, n => (RectTransform)Go(n + "Button", shop, x: 135 + 270 * Array.IndexOf(tabNames, n)).transform);
+        var free = Go("botonpelota", tabs.objs[0].transform, active: false);
         free.AddComponent<PelotaGratis>();
         var purchase = Go("PurchasePanel", shop, active: false);
         var curve = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1), new Keyframe(2, 0));
+        var items = new[] { new[] { "Bola1", "Bola2", "Bola3" }, null, new[] { "Cancion1", "Cancion2" }, new[] { "road1", "road2" } };
+        string[] keys = { "ball", null, "song", "road" };
         int[] xs = { 540, 740, 340 };
-        for (int i = 0; i < xs.Length; i++)
+        for (int t = 0; t < tabNames.Length; t++)
         {
-            var item = Go("Bola" + (i + 1), balls.transform, x: xs[i]);
-            Go("Chosen", item.transform);
-            item.AddComponent<Image>();
-            var ball = item.AddComponent<BallSpriteShop>();
-            ball.id = i;
-            ball.curva = curve;
-            ball.size = 200;
-            ball.Center = center;
-            ball.IAPS = purchase;
-            ball.precio = 25 * i;
-            ball.precioTxt = Label("Price", item.transform);
-            ball.free = free;
-            ball.gratis = i == 2;
+            if (items[t] == null) continue;
+            var tab = tabs.objs[t].transform;
+            Go("Scroll", tab).AddComponent<ScrollRect>().gameObject.AddComponent<StartPosScroll>();
+            var center = (RectTransform)Go("Center", tab, x: 540).transform;
+            for (int i = 0; i < items[t].Length; i++)
+            {
+                var item = Go(items[t][i], tab, x: xs[i]);
+                Go("Chosen", item.transform, active: false);
+                item.AddComponent<Image>();
+                var ball = item.AddComponent<BallSpriteShop>();
+                ball.key = keys[t];
+                ball.id = i;
+                ball.curva = curve;
+                ball.size = 200;
+                ball.Center = center;
+                ball.IAPS = purchase;
+                ball.precio = (t == 0 ? 25 : 5) * i;
+                ball.precioTxt = Label("Price", item.transform);
+                ball.free = free;
+                ball.gratis = t == 0 && i == 2;
+            }
         }
-        var store = Go("IAP", money.transform);
-        var iap = store.AddComponent<IAPManager>();
-        iap.precios = new[] { Label("Price5000", money.transform), Label("Price10000", money.transform), Label("Price30000", money.transform), Label("PriceNoads", money.transform) };
-        store.AddComponent<BuyMoney>();
-        store.AddComponent<Noads>();
+        var money = tabs.objs[1].transform;
+        Go("IAP", money).AddComponent<IAPManager>().precios = new[] { Label("Price5000", money), Label("Price10000", money), Label("Price30000", money), Label("PriceNoads", money) };
     }
 
     /// <summary>The run: "Infinite", or with the tutorial flags set and a track of its own, "tutorial".</summary>
@@ -180,13 +186,13 @@ public static class Scenes
             Host.resources["Bola " + i] = Host.Prefab(ballSkin);
         }
 
-        // The track lies flat: the path's (x, y) plane is turned onto the ground, and it starts
-        // with a straight lead-in from x -61 to -15.
+        // The track lies flat: the path's (x, y) plane is turned onto the ground (x, z), and it
+        // starts with a straight lead-in from x -61 to -30, where the random loop joins smoothly.
         var map = Go("MapManager");
         map.transform.rotation = Quaternion.Euler(90, 0, 0);
         var creator = map.AddComponent<PathCreator>();
         creator.path = new Path(new Vector2(-60, 0));
-        creator.path.AddSegment(new Vector2(-15, 0));
+        creator.path.AddSegment(new Vector2(-30, 0));
         if (tutorial)
         {
             creator.path.AddSegment(new Vector2(60, 0));
@@ -195,6 +201,8 @@ public static class Scenes
             creator.path.AddSegment(new Vector2(-70, -40));
         }
         var road = map.AddComponent<RoadCreator>();
+        road.spacing = 1.1f;
+        if (!tutorial) Go("PathPlacer").AddComponent<PathPlacer>().spacing = road.spacing;
         var random = map.AddComponent<randomCreator>();
         random.creator = creator;
         random.rc = road;
@@ -231,7 +239,7 @@ public static class Scenes
         cam.RotateVelocity = 10;
         var conjunto = Go("conjunto", pjObject.transform);
         var ball1 = Go("ball1", conjunto.transform, "Player");
-        ball1.AddComponent<BoxCollider>().radius = 0.4f;
+        ball1.AddComponent<BoxCollider>().radius = 0.3f;
         ball1.AddComponent<createBall>();
         var pjcol = ball1.AddComponent<PjCol>();
         pj.GC = gems;
@@ -276,8 +284,8 @@ public static class Scenes
         obs.textos = new Text[3];
         for (int i = 0; i < 3; i++)
         {
-            obs.obs[i] = Go(lanes[i], obstacle.transform, "Obstacle", x: i == 0 ? 0 : i == 1 ? -0.9f : 0.9f);
-            Trigger(obs.obs[i], 0.4f);
+            obs.obs[i] = Go(lanes[i], obstacle.transform, "Obstacle", active: i < 2, x: i == 0 ? 0 : i == 1 ? -0.9f : 0.9f);
+            Trigger(obs.obs[i], 0.3f);
             obs.textos[i] = Label("Label", obs.obs[i].transform);
         }
         obstacles.obstacle = Host.Prefab(obstacle);
@@ -288,7 +296,7 @@ public static class Scenes
         for (int i = 0; i < 3; i++)
         {
             gemComponent.gemas[i] = Go(lanes[i], gem.transform, x: i == 0 ? 0 : i == 1 ? -0.9f : 0.9f);
-            Trigger(gemComponent.gemas[i], 0.4f);
+            Trigger(gemComponent.gemas[i], 0.3f);
             gemComponent.gemas[i].AddComponent<Renderer>();
             gemComponent.gemas[i].AddComponent<DiamondColor>();
             gemComponent.gemas[i].AddComponent<GemaCol>().gema = gemComponent;
@@ -299,13 +307,15 @@ public static class Scenes
         var particles = mask.AddComponent<ParticleActive>();
         particles.enabled = false;
         particles.ps = Go("Particles", mask.transform, active: false);
-        Trigger(Go("Mask", mask.transform, "Mask"), 0.4f);
+        Trigger(Go("Mask", mask.transform, "Mask"), 0.3f);
         masks.mask = new[] { Host.Prefab(mask) };
 
-        var shieldPickup = Go("ShieldPickup", x: -44);
-        Trigger(Go("Shield", shieldPickup.transform, "Shield"), 0.4f);
-        var speedPickup = Go("SpeedPickup", x: -42.5f);
-        Trigger(Go("Speed", speedPickup.transform, "Speed"), 0.4f);
+        // The pickups stand on the lead-in's centre line, so only the middle lane takes them.
+        var leadIn = creator.path.CalculateEvenlySpacedPoints(0.1f);
+        var shieldPickup = Go("ShieldPickup", x: -44, z: Array.Find(leadIn, p => p.x >= -44).y);
+        Trigger(Go("Shield", shieldPickup.transform, "Shield"), 0.3f);
+        var speedPickup = Go("SpeedPickup", x: -40, z: Array.Find(leadIn, p => p.x >= -40).y);
+        Trigger(Go("Speed", speedPickup.transform, "Speed"), 0.3f);
 
         Go("GemaParticle").AddComponent<ParticleSystem>();
         Go("AnimLvlUp", canvas).AddComponent<Animator>().enabled = false;

@@ -1,6 +1,7 @@
 // Stand-in for the audio-visualizer asset's two components (global MusicAnalyzerFree and
-// GetColorFree): the analyzer plays its Song through its object's AudioSource; the colour
-// component puts the colour that the game eases into its object's material each frame.
+// GetColorFree): the analyzer plays its Song through its object's AudioSource and logs it (there
+// is no sound here); the colour component puts the colour that the game eases into its object's
+// material each frame.
 using UnityEngine;
 
 public class MusicAnalyzerFree : MonoBehaviour
@@ -12,6 +13,7 @@ public class MusicAnalyzerFree : MonoBehaviour
         var source = GetComponent<AudioSource>();
         source.clip = Song;
         source.Play();
+        Debug.Log("Playing " + Song.name);
     }
 }
 

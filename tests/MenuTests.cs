@@ -24,6 +24,7 @@ public class MenuTests
         var second = Game.Get<BallSpriteShop>("Bola2");
         Assert.Equal("25", second.precioTxt.text);
         Assert.Equal(Color.black, second.GetComponent<Image>().color);
+        Assert.False(second.Text.activeSelf);
         Game.Press("Bola2", "Boton");
         Assert.Equal(1, Game.Pref("Bola2"));
         Assert.Equal(5, Game.Pref("Points"));
@@ -39,9 +40,14 @@ public class MenuTests
         Assert.True(second.IAPS.activeSelf);
         Assert.Equal(0, Game.Pref("Bola3"));
         Assert.Equal(5, Game.Pref("Points"));
+        PlayerPrefs.SetInt("Points", 25);
+        Game.Press("Tabs", "ChangeIndex", 2);
+        Game.Press("Cancion2", "Boton");
+        Game.Press("Cancion2", "Boton");
 
         Game.Load("Infinite");
         Assert.Equal("Bola 2(Clone)", GameObject.Find("ball1").transform.GetChild(0).name);
+        Assert.Equal("song 1", Game.Get<AudioSource>("Music").clip.name);
     }
 
     [Fact]

@@ -40,7 +40,7 @@ public class RunTests
         Host.Run(1.1f);
         var obstacles = Game.Obstacles.obstacles;
         Assert.Equal(15, obstacles.Count);
-        Assert.Equal("1", obstacles[0].GetComponent<Obstacle>().textos[0].text);
+        Assert.Equal("1 1 2", string.Join(" ", obstacles.Take(3).Select(o => o.GetComponent<Obstacle>().textos[0].text)));
         Assert.True(Game.RunUntil(() => Game.Pref("xp") == 1, 10));
         Assert.Equal(1, Game.Pref("PuntuacionTotal"));
         Assert.Equal(1, Pj.points);
@@ -282,7 +282,7 @@ public class RunTests
         Assert.Equal(0, text.color.a);
         Host.Run(1);
         Assert.InRange(text.color.a, 0.01f, 0.5f);
-        Host.Run(3);
+        Host.Run(4);
         Assert.Equal(0, text.color.a);
     }
 }

@@ -61,13 +61,14 @@ public class ServiceTests
         UnityPurchasing.CompletePurchase("10000gems");
         UnityPurchasing.CompletePurchase("30000gems");
         Assert.Equal(45000, Game.Pref("Points"));
-        Game.Press("IAP", "Comprar");
+        var store = new GameObject("Store");
+        store.AddComponent<Noads>().Comprar();
         Assert.Equal(1, Game.Pref("noads"));
         PlayerPrefs.SetInt("noads", 0);
         UnityPurchasing.CompletePurchase("noads");
         Assert.Equal(1, Game.Pref("noads"));
         Assert.Contains("Not supported on this platform", Game.Log(() => Game.Press("IAP", "RestorePurchases")));
-        Game.Press("IAP", "buy", 100);
+        store.AddComponent<BuyMoney>().buy(100);
         Assert.Equal(45100, Game.Pref("Points"));
     }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using PathCreation.Examples;
 using UnityEngine;
 using Xunit;
@@ -18,9 +19,9 @@ public class TrackTests
         {
             Assert.Equal(map.transform, points[i].parent);
             along += Vector3.Distance(points[i - 1].position, points[i].position);
-            Assert.InRange(Vector3.Distance(points[i - 1].position, points[i].position), 0.8f, 1.001f);
+            Assert.InRange(Vector3.Distance(points[i - 1].position, points[i].position), 0.9f, 1.101f);
         }
-        Assert.InRange(along / (points.Count - 2), 0.99f, 1.001f);
+        Assert.InRange(along / (points.Count - 2), 1.09f, 1.101f);
         Assert.Equal(points.Count * 2, map.GetComponent<MeshFilter>().mesh.vertices.Length);
         var before = points[300].position;
 
@@ -38,22 +39,18 @@ public class TrackTests
         var path = Game.Get<PathCreator>("MapManager").path;
         Assert.True(path.IsClosed);
         Assert.Equal(7, path.NumSegments);
-        Assert.Equal(path.CalculateEvenlySpacedPoints(1).Length, Game.Get<randomCreator>("MapManager").points.Count);
+        Assert.Equal(path.CalculateEvenlySpacedPoints(1.1f).Length, Game.Get<randomCreator>("MapManager").points.Count);
     }
 
     [Fact]
     public void PathPlacer_puts_a_sphere_half_the_spacing_wide_at_each_evenly_spaced_point()
     {
         Game.Open();
-        var go = new GameObject("Path");
-        var creator = go.AddComponent<PathCreator>();
-        creator.path.AddSegment(new Vector2(5, 3));
-        go.AddComponent<PathPlacer>().spacing = 0.5f;
-        Host.Frame();
-        var expected = creator.path.CalculateEvenlySpacedPoints(0.5f, 1);
-        var spheres = Object.FindObjectsOfType<MeshFilter>();
+        Game.Load("Infinite");
+        var expected = Game.Get<PathCreator>("MapManager").path.CalculateEvenlySpacedPoints(1.1f, 1);
+        var spheres = Object.FindObjectsOfType<MeshFilter>().Where(m => m.name == "Sphere").ToArray();
         Assert.Equal(expected.Length, spheres.Length);
         Assert.Equal((Vector3)expected[3], spheres[3].transform.position);
-        Assert.Equal(0.25f, spheres[3].transform.localScale.x, 4);
+        Assert.Equal(0.55f, spheres[3].transform.localScale.x, 4);
     }
 }
