@@ -73,7 +73,10 @@ namespace UnityEngine
             var read = new SortedDictionary<string, int>();
             if (File.Exists(file))
                 foreach (var pair in File.ReadAllLines(file))
-                    read[pair.Split('=')[0]] = int.Parse(pair.Split('=')[1]);
+                {
+                    var keyValue = pair.Split('=');
+                    read[keyValue[0]] = int.Parse(keyValue[1]);
+                }
             return read;
         }
     }
