@@ -18,11 +18,12 @@ public class BonusDiario : MonoBehaviour {
 	public List<string> pelotasLibres;
 
 	public bool off;
+	bool cobrado;
 	void Start(){
 
 		startpos = transform.position.x;
 
-		if (System.DateTime.Today.DayOfYear == PlayerPrefs.GetInt ("LastDay") + 1) {
+		if (System.DateTime.Today.AddDays (-1).DayOfYear == PlayerPrefs.GetInt ("LastDay")) {
 			PlayerPrefs.SetInt ("LastDay", System.DateTime.Today.DayOfYear);
 		} else if (PlayerPrefs.GetInt ("LastDay") != System.DateTime.Today.DayOfYear) {
 			PlayerPrefs.SetInt ("LastDay", System.DateTime.Today.DayOfYear);
@@ -34,6 +35,10 @@ public class BonusDiario : MonoBehaviour {
 	}
 
 	public void boton(){
+		if (cobrado) {
+			return;
+		}
+		cobrado = true;
 		recompensa (PlayerPrefs.GetInt ("BonusDiario"));
 		Destroy (this.gameObject, 3f);
 	}

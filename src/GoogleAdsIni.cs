@@ -40,6 +40,11 @@ using System;
 
     }
 
+    public void HandleInterstitialClosed(object sender, EventArgs args)
+    {
+        RequestInterstitial();
+    }
+
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
 
@@ -68,6 +73,8 @@ using System;
             PlayerPrefs.SetInt("muertes", 0);
 			if(interstitial.IsLoaded()){
 			 interstitial.Show();
+		 }
+			else{
 			 RequestInterstitial();
 		 }
 			
@@ -85,8 +92,13 @@ using System;
         string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
 
-        // Initialize an InterstitialAd.
+        // Release the previous InterstitialAd, closed or never loaded, and initialize a new one.
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
          interstitial = new InterstitialAd(adUnitId);
+         interstitial.OnAdClosed += HandleInterstitialClosed;
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();
         // Load the interstitial with the request.
@@ -115,6 +127,7 @@ using System;
         else
         {
             MonoBehaviour.print("Reward based video ad is not ready yet");
+            RequestRewardBasedVideo();
         }
     }
 

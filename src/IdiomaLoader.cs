@@ -19,7 +19,7 @@ public class IdiomaLoader : MonoBehaviour
         else
         {
             IM = GameObject.FindGameObjectWithTag("Manager").GetComponent<IdiomaManager>();
-            GetComponent<Text>().text = textos[IM.id].Replace(";", "'\n'");
+            GetComponent<Text>().text = textos[IM.id].Replace(";", "\n");
         }
     }
 }

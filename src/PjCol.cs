@@ -15,6 +15,7 @@ public class PjCol : MonoBehaviour {
 	public GameObject escudo;
 	public float v;
 	public bool pwUpSield ;
+	int numEscudo;
 	public GameObject[] Escudos;
 	public GameObject[] Speeds;
 
@@ -66,6 +67,7 @@ public class PjCol : MonoBehaviour {
 			col.gameObject.transform.parent.SendMessage ("pwu");
 			Shield.SetActive (true);
 			pwUpSield = true;
+			numEscudo++;
 			StartCoroutine (reactivar (10));
 		}
 		
@@ -89,7 +91,12 @@ public class PjCol : MonoBehaviour {
 
 
 	IEnumerator reactivar(float time){
+		// A timer ends only the shield that was on when it started.
+		int este = numEscudo;
 		yield return new WaitForSeconds (time);
+		if (este != numEscudo) {
+			yield break;
+		}
 		Shield.SetActive (false);
 		pwUpSield = false;
 		for (int i = 0; i < Escudos.Length; i++) {

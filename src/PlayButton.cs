@@ -19,7 +19,10 @@ public class PlayButton : MonoBehaviour
         {
             StartCoroutine(button(x));
         }
-        UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(x);
+        else
+        {
+            UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(x);
+        }
         
     }
 
@@ -27,6 +30,6 @@ public class PlayButton : MonoBehaviour
     {
         anim.enabled = true;
         yield return new WaitForSeconds(0.7f);
-        
+        UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(x);
     }
 }

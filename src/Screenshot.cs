@@ -19,6 +19,7 @@ public class Screenshot : MonoBehaviour
         path =    Application.persistentDataPath;
         IM = GameObject.FindGameObjectWithTag("Manager").GetComponent<IdiomaManager>();
         yield return new WaitForSeconds(0.5f);
+        yield return new WaitForEndOfFrame();
         ScreenCapture.CaptureScreenshot("InfinityRush.jpg");
         imagen.texture =  ScreenCapture.CaptureScreenshotAsTexture();
 

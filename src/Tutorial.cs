@@ -27,6 +27,6 @@ public class Tutorial : MonoBehaviour
         // Time.timeScale is global and stays at TS until timesc is called again.
         timesc(TS);
         popup.SetActive(true);
-        texto.text = textoAPoner[IM.id].Replace(";", "'\n'");
+        texto.text = textoAPoner[IM.id].Replace(";", "\n");
     }
 }

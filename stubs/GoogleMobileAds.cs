@@ -1,6 +1,7 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds, GoogleMobileAds.Api): no ad network
-// here. An ad loads at once and is shown when asked (logged); a rewarded video that is shown raises
-// OnAdRewarded, then OnAdClosed, in the next frame, once it has played.
+// here. An ad loads at once, unless a test sets MobileAds.offline, and is shown when asked (logged);
+// a shown interstitial raises OnAdClosed, and a shown rewarded video OnAdRewarded, then OnAdClosed, in
+// the next frame, once it has played.
 using System;
 using UnityEngine;
 
@@ -8,6 +9,8 @@ namespace GoogleMobileAds.Api
 {
     public static class MobileAds
     {
+        /// <summary>No network: every ad load fails.</summary>
+        public static bool offline;
         public static void Initialize(string appId) => Debug.Log("MobileAds.Initialize " + appId);
     }
 
@@ -29,7 +32,7 @@ namespace GoogleMobileAds.Api
         public event EventHandler<Reward> OnAdRewarded;
         bool loaded;
 
-        public void LoadAd(AdRequest request, string adUnitId) => loaded = true;
+        public void LoadAd(AdRequest request, string adUnitId) => loaded = !MobileAds.offline;
         public bool IsLoaded() => loaded;
 
         public void Show()
@@ -49,15 +52,18 @@ namespace GoogleMobileAds.Api
     {
         readonly string adUnitId;
         bool loaded;
+        public event EventHandler<EventArgs> OnAdClosed;
         public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
-        public void LoadAd(AdRequest request) => loaded = true;
+        public void LoadAd(AdRequest request) => loaded = !MobileAds.offline;
         public bool IsLoaded() => loaded;
+        public void Destroy() => loaded = false;
 
         public void Show()
         {
             if (!loaded) return;
             loaded = false;
             Debug.Log("Interstitial shown " + adUnitId);
+            Host.next += () => OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
     }
 

@@ -6,6 +6,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             GoogleMobileAds.Api.RewardBasedVideoAd.instance = null;
+            GoogleMobileAds.Api.MobileAds.offline = false;
             GooglePlayGames.PlayGamesPlatform.instance = null;
             Facebook.Unity.FB.IsInitialized = false;
             Social.Active = new SocialPlatforms.Local();

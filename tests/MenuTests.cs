@@ -7,6 +7,7 @@ using Xunit;
 public class MenuTests
 {
     static int Today => System.DateTime.Today.DayOfYear;
+    static int Yesterday => System.DateTime.Today.AddDays(-1).DayOfYear;
 
     static void OpenShop()
     {
@@ -76,11 +77,12 @@ public class MenuTests
     public void The_daily_bonus_keeps_the_streak_the_day_after_pays_that_day_and_flies_its_crystals()
     {
         Game.Open();
-        PlayerPrefs.SetInt("LastDay", Today - 1);
+        PlayerPrefs.SetInt("LastDay", Yesterday);
         PlayerPrefs.SetInt("BonusDiario", 2);
         Game.Load("Menu");
         Assert.Equal(Today, Game.Pref("LastDay"));
         var bonus = Game.Get<BonusDiario>("DailyBonus");
+        Game.Press("DailyBonus", "boton");
         Game.Press("DailyBonus", "boton");
         Assert.Equal(75, Game.Pref("Points"));
         Assert.Equal(3, Game.Pref("BonusDiario"));
@@ -108,7 +110,7 @@ public class MenuTests
         Assert.Null(GameObject.Find("DailyBonus"));
 
         Game.Open();
-        PlayerPrefs.SetInt("LastDay", Today - 1);
+        PlayerPrefs.SetInt("LastDay", Yesterday);
         PlayerPrefs.SetInt("BonusDiario", 4);
         Game.Load("Menu");
         Game.Press("DailyBonus", "boton");
@@ -265,9 +267,11 @@ public class MenuTests
         Host.Run(1.1f);
         Assert.Equal("Menu", SceneManager.GetActiveScene().name);
         Game.Press("Play", "boton", "Infinite");
+        Host.Run(0.7f);
         Assert.Equal("tutorial", SceneManager.GetActiveScene().name);
         Game.Load("Menu");
         Game.Press("Play", "boton", "Infinite");
+        Host.Run(0.7f);
         Assert.Equal("Infinite", SceneManager.GetActiveScene().name);
 
         Game.Open();
@@ -293,6 +297,10 @@ public class MenuTests
             Assert.Equal(Game.Get<IdiomaLoader>("Title").textos[id], Game.Get<Text>("Title").text);
         }
         Assert.Equal("Level 1", Game.Get<Text>("Level").text);
+        var lines = new GameObject("Lines", typeof(Text), typeof(IdiomaLoader));
+        lines.GetComponent<IdiomaLoader>().textos[1] = "Tap;to play";
+        Host.Frame();
+        Assert.Equal("Tap\nto play", lines.GetComponent<Text>().text);
     }
 
     [Fact]

@@ -262,7 +262,7 @@ public class RunTests
         Assert.Equal(1, Game.Pref("First"));
         Assert.True(Game.RunUntil(() => Time.timeScale == 0, 2));
         Assert.False(Pj.canMove);
-        Assert.Equal("Touchez à gauche ou à droite'\n'pour changer de voie", Game.Get<Text>("Text").text);
+        Assert.Equal("Touchez à gauche ou à droite\npour changer de voie", Game.Get<Text>("Text").text);
         Game.Tap(810);
         Assert.Equal(0, Pj.pos);
         Game.Press("Tutorial", "timesc", 1f);

@@ -2,6 +2,7 @@ using System.IO;
 using System.Linq;
 using Facebook.Unity;
 using Facebook.Unity.Example;
+using GoogleMobileAds.Api;
 using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -33,6 +34,18 @@ public class ServiceTests
         PlayerPrefs.SetInt("muertes", 2);
         Assert.Contains("Interstitial shown", Game.Log(Host.Frame));
         Assert.Equal(0, Game.Pref("muertes"));
+
+        Game.Open();
+        MobileAds.offline = true;
+        Game.Load("Menu");
+        MobileAds.offline = false;
+        Game.Press("VerVideo", "boton");
+        Game.Press("VerVideo", "boton");
+        Assert.Equal(10, Game.Pref("Points"));
+        PlayerPrefs.SetInt("muertes", 2);
+        Host.Frame();
+        PlayerPrefs.SetInt("muertes", 2);
+        Assert.Contains("Interstitial shown", Game.Log(Host.Frame));
 
         Game.Open();
         PlayerPrefs.SetInt("noads", 1);

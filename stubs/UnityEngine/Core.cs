@@ -180,6 +180,9 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
+    /// <summary>Resumes a coroutine once its frame has ended: here, in the next frame's coroutine step.</summary>
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
+
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
