@@ -87,8 +87,8 @@ public class BonusDiario : MonoBehaviour {
 		}
 	}
 
-	void diamantes(int caso, int cantiad){
-		for (int i = 0; i < cantiad / 20; i++) {
+	void diamantes(int caso, int cantidad){
+		for (int i = 0; i < cantidad / 20; i++) {
 			Vector2 tempPos = new Vector2 (UnityEngine.Random.Range(diamante [caso].gameObject.transform.position.x - 10, diamante [caso].gameObject.transform.position.x + 10), UnityEngine.Random.Range(diamante [caso].gameObject.transform.position.y - 10, diamante [caso].gameObject.transform.position.y + 10));
 			GameObject ui = Instantiate (diamante [caso].gameObject, diamante [caso].gameObject.transform) ;
 			ui.transform.position = tempPos;

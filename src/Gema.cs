@@ -6,7 +6,7 @@ public class Gema : MonoBehaviour
     public GameObject[] gemas;
     public GameObject PJ;
     public GemaCreator GC;
-    private bool obool = true;
+    private bool notReached = true;
 
     private void Awake()
     {
@@ -29,7 +29,7 @@ public class Gema : MonoBehaviour
     public IEnumerator reset()
     {
         yield return new WaitForSeconds(0.5f);
-        obool = true;
+        notReached = true;
         randomActive();
         transform.SetParent(null);
         // Places this gem 5 to 49 points past the last placed gem; for example, Last 10 gives
@@ -47,10 +47,10 @@ public class Gema : MonoBehaviour
     {
         if (Vector3.Distance(transform.position, PJ.transform.position) < 1f)
         {
-            if (obool)
+            if (notReached)
             {
                 // Cleared before the delayed move so that one approach triggers only one reset.
-                obool = false;
+                notReached = false;
                 StartCoroutine(reset());
             }
         }

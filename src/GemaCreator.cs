@@ -61,9 +61,9 @@ public class GemaCreator : MonoBehaviour
             int x = Last + Random.Range(5, 50);
             Last = x;
             rc.points[x].transform.LookAt(rc.points[x + 1].transform.position);
-            GameObject TilePOl = Instantiate(Gema, rc.points[x].transform.position, rc.points[x].transform.rotation);
-            TilePOl.transform.parent = rc.points[x];
-            TilePOl.transform.localRotation = Quaternion.Euler(0, 0, 0);
+            GameObject newGema = Instantiate(Gema, rc.points[x].transform.position, rc.points[x].transform.rotation);
+            newGema.transform.parent = rc.points[x];
+            newGema.transform.localRotation = Quaternion.Euler(0, 0, 0);
         }
         StopAllCoroutines();
     }

@@ -13,7 +13,7 @@ public class Obstacle : MonoBehaviour
     int numero;
     public bool tutorial;
     public bool ia;
-    bool obool = true;
+    bool notPassed = true;
 
     private IEnumerator Start()
     {
@@ -89,7 +89,7 @@ public class Obstacle : MonoBehaviour
 
     public void reset()
     {
-        obool = true;
+        notPassed = true;
 
         OC.num++;
         transform.SetParent(null);
@@ -130,13 +130,13 @@ public class Obstacle : MonoBehaviour
             }
         }
 
-        // Within 1 unit, the pass is counted once into PuntuacionTotal. obool blocks repeats until
+        // Within 1 unit, the pass is counted once into PuntuacionTotal. notPassed blocks repeats until
         // the obstacle moves on.
         if (Vector3.Distance(transform.position, PJ.transform.position) < 1f)
         {
-            if (obool)
+            if (notPassed)
             {
-                obool = false;
+                notPassed = false;
 
                 PlayerPrefs.SetInt("PuntuacionTotal", PlayerPrefs.GetInt("PuntuacionTotal") + 1);
             }
@@ -145,7 +145,7 @@ public class Obstacle : MonoBehaviour
         // label number and the obstacle is recycled ahead.
         if (Vector3.Distance(transform.position, PJ.transform.position) > 2f)
         {
-            if (!obool)
+            if (!notPassed)
             {
                 GameObject.Find("PJ").SendMessage("AddPoint", int.Parse(textos[0].text),SendMessageOptions.DontRequireReceiver);
 
@@ -168,7 +168,7 @@ public class Obstacle : MonoBehaviour
                     PlayerPrefs.SetInt("Points", PlayerPrefs.GetInt("Points") + (20 * PlayerPrefs.GetInt("lvl")));
                 }
 
-                obool = false;
+                notPassed = false;
                 reset();
             }
         }

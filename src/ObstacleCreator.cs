@@ -84,20 +84,20 @@ public class ObstacleCreator : MonoBehaviour
             int x = Last + (int)Distance;
             Last = x;
             rc.points[x].transform.LookAt(rc.points[x + 1].transform.position);
-            GameObject TilePOl = Instantiate(obstacle, rc.points[x].transform.position, rc.points[x].transform.rotation);
-            TilePOl.transform.parent = rc.points[x];
-            TilePOl.transform.localRotation = Quaternion.Euler(0, 0, 0);
-            obstacles.Add(TilePOl);
+            GameObject newObstacle = Instantiate(obstacle, rc.points[x].transform.position, rc.points[x].transform.rotation);
+            newObstacle.transform.parent = rc.points[x];
+            newObstacle.transform.localRotation = Quaternion.Euler(0, 0, 0);
+            obstacles.Add(newObstacle);
 
             // A new obstacle closer than Distance world units to any earlier one is moved on at
             // once.
             for (int j = 0; j < obstacles.Count; j++)
             {
-                if (TilePOl != obstacles[j])
+                if (newObstacle != obstacles[j])
                 {
-                    if (Vector3.Distance(TilePOl.transform.position, obstacles[j].transform.position) < Distance)
+                    if (Vector3.Distance(newObstacle.transform.position, obstacles[j].transform.position) < Distance)
                     {
-                        TilePOl.gameObject.GetComponent<Obstacle>().reset();
+                        newObstacle.gameObject.GetComponent<Obstacle>().reset();
                     }
                 }
             }

@@ -42,13 +42,13 @@ public class PJ : MonoBehaviour {
 	}
 
 	public void truemove(){
-		StartCoroutine (trumove ());
+		StartCoroutine (truemoveLater ());
 	}
 
-	IEnumerator trumove(){
+	IEnumerator truemoveLater(){
 		yield return new WaitForSeconds (0.3f);
 		canMove = true;
-		StopCoroutine (trumove ());
+		StopCoroutine (truemoveLater ());
 	}
 
 

@@ -3,20 +3,20 @@ using UnityEngine;
 public class PelotaGratis: MonoBehaviour
 {
     public string nombre;
-    bool presed;
+    bool pressed;
     public void visto()
     {
-        if (presed)
+        if (pressed)
         {
             PlayerPrefs.SetInt(nombre, 1);
-            presed = false; }
+            pressed = false; }
     }
     public void SetName(string name){
         nombre =name;
     }
 
     public void boton(){
-        presed = true;
+        pressed = true;
         GameObject.Find("Onesignal").SendMessage("boton",SendMessageOptions.DontRequireReceiver);
     }
 
