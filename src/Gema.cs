@@ -38,7 +38,7 @@ public class Gema : MonoBehaviour
         GC.rc.points[x].transform.LookAt(GC.rc.points[x + 1].transform.position);
         transform.SetParent(GC.rc.points[x]);
         transform.localPosition = Vector3.zero;
-        transform.localRotation = Quaternion.Euler(0, 0, 0);
+        transform.localRotation = Quaternion.identity;
         GC.Last = x;
         StopCoroutine(reset());
     }

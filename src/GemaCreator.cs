@@ -63,7 +63,7 @@ public class GemaCreator : MonoBehaviour
             rc.points[x].transform.LookAt(rc.points[x + 1].transform.position);
             GameObject newGema = Instantiate(Gema, rc.points[x].transform.position, rc.points[x].transform.rotation);
             newGema.transform.parent = rc.points[x];
-            newGema.transform.localRotation = Quaternion.Euler(0, 0, 0);
+            newGema.transform.localRotation = Quaternion.identity;
         }
         StopAllCoroutines();
     }

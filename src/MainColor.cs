@@ -9,7 +9,7 @@ public class MainColor : MonoBehaviour
 
     private IEnumerator Start()
     {
-        while (true == true)
+        while (true)
         {
             // Moves to the next theme colour every 15 seconds and wraps to the first after the
             // last.

@@ -64,8 +64,7 @@ public class Obstacle : MonoBehaviour
 
     bool randomBool()
     {
-        int r = Random.Range(0, 100);
-        return (r >= 50);
+        return Random.Range(0, 100) >= 50;
     }
 
     private void randomActive()
@@ -106,7 +105,7 @@ public class Obstacle : MonoBehaviour
         OC.rc.points[x].transform.LookAt(OC.rc.points[x + 1].transform.position);
         transform.SetParent(OC.rc.points[x]);
         transform.localPosition = Vector3.zero;
-        transform.localRotation = Quaternion.Euler(0, 0, 0);
+        transform.localRotation = Quaternion.identity;
         OC.Last = x;
 
         // Tries again further along while the new spot is within 2 units of a mask.

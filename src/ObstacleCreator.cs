@@ -86,7 +86,7 @@ public class ObstacleCreator : MonoBehaviour
             rc.points[x].transform.LookAt(rc.points[x + 1].transform.position);
             GameObject newObstacle = Instantiate(obstacle, rc.points[x].transform.position, rc.points[x].transform.rotation);
             newObstacle.transform.parent = rc.points[x];
-            newObstacle.transform.localRotation = Quaternion.Euler(0, 0, 0);
+            newObstacle.transform.localRotation = Quaternion.identity;
             obstacles.Add(newObstacle);
 
             // A new obstacle closer than Distance world units to any earlier one is moved on at
@@ -97,7 +97,7 @@ public class ObstacleCreator : MonoBehaviour
                 {
                     if (Vector3.Distance(newObstacle.transform.position, obstacles[j].transform.position) < Distance)
                     {
-                        newObstacle.gameObject.GetComponent<Obstacle>().reset();
+                        newObstacle.GetComponent<Obstacle>().reset();
                     }
                 }
             }

@@ -15,7 +15,7 @@ public class PJColor : MonoBehaviour
     void Start()
     {
         if(GameObject.Find("MapManager"))
-        GC = GameObject.Find("MapManager").gameObject.GetComponent<GetColorFree>();
+        GC = GameObject.Find("MapManager").GetComponent<GetColorFree>();
     }
 
     // Update is called once per frame
