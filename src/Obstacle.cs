@@ -129,8 +129,8 @@ public class Obstacle : MonoBehaviour
             }
         }
 
-        // Within 1 unit, the pass is counted once into PuntuacionTotal. notPassed blocks repeats until
-        // the obstacle moves on.
+        // Within 1 unit, the pass is counted once into PuntuacionTotal. Clearing notPassed blocks repeats
+        // until the obstacle moves on.
         if (Vector3.Distance(transform.position, PJ.transform.position) < 1f)
         {
             if (notPassed)
